@@ -83,7 +83,7 @@ public class AI_Attack : MonoBehaviour {
 		if (distance < activate+activate_pref)
 		{
 			//if gameobject is not dead then look at target (if dead do no tun to face target)
-			if (live==1)	myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(target.position - myTransform.position), rotationSpeed * Time.deltaTime);
+			if (live==1)	myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(target.position - myTransform.position), rotationSpeed * UnityEngine.Time.deltaTime);
 			//stop the enemy running through target - NOTE change this per your requirements
 			if (distance < 3)
 			{
@@ -93,7 +93,7 @@ public class AI_Attack : MonoBehaviour {
 			else
 			{
 				// Moves along its facing, so it closes on the target only as it turns.
-				myTransform.position += myTransform.forward * moveSpeed * Time.deltaTime;
+				myTransform.position += myTransform.forward * moveSpeed * UnityEngine.Time.deltaTime;
 			}
 		}
 	}

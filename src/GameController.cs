@@ -91,6 +91,15 @@ public class GameController : UnityEngine.MonoBehaviour
 		Screen.sleepTimeout = ((int)sleepTime);
 		this.GUI_Message = GameObject.Find("GUI_Message");
 		this.time_work = 0;
+		// The level chosen in the menu arrives under level_to_load; the doors of the levels below
+		// it are removed, as check_level removes each door when its level is passed.
+		int level_to_load = PlayerPrefs.GetInt("level_to_load");
+		if (level_to_load > 0)
+		{
+			this.level = level_to_load;
+			for (int i = 1; i < this.level; i++)
+				UnityEngine.Object.Destroy(GameObject.Find("Drzwi0" + i));
+		}
 		this.Bars();
 		// Camera88 stays unset until this wait ends.
 		yield return new UnityEngine.WaitForSeconds(4);
@@ -113,7 +122,7 @@ public class GameController : UnityEngine.MonoBehaviour
 	public virtual IEnumerator Fix_Start_Menu()
 	{
 		yield return new UnityEngine.WaitForSeconds(1.5F);
-		Time.timeScale = ((float)1);
+		UnityEngine.Time.timeScale = ((float)1);
 		this.menu_exit = (int)0;
 	}
 
@@ -138,7 +147,7 @@ public class GameController : UnityEngine.MonoBehaviour
 			// Pausing slows time to 0.05 instead of stopping it, so coroutines keep running at a
 			// twentieth of their speed. A one-second WaitForSeconds takes about 20 real seconds
 			// while the menu is open.
-			Time.timeScale = 0.05F;
+			UnityEngine.Time.timeScale = 0.05F;
 			Screen.showCursor = true;
 		}
 		if ((this.menu_exit == (int)1))
@@ -147,12 +156,12 @@ public class GameController : UnityEngine.MonoBehaviour
 			{
 				// The time scale goes back to 1 before SLoadLevel starts, so its one-second wait
 				// lasts one real second rather than twenty.
-				Time.timeScale = ((float)1);
+				UnityEngine.Time.timeScale = ((float)1);
 				this.StartCoroutine_Auto(this.SLoadLevel(0));
 			}
 			if (GUI.Button(new Rect(Screen.width * 4 / 10 + 0, Screen.height * 40 / 100, Screen.width / 5, Screen.height * 10 / 100), string.Empty, this.Button_Continue))
 			{
-				Time.timeScale = ((float)1);
+				UnityEngine.Time.timeScale = ((float)1);
 				this.menu_exit = (int)0;
 				Screen.showCursor = false;
 			}
@@ -428,9 +437,9 @@ public class GameController : UnityEngine.MonoBehaviour
 		}
 	}
 
-	public virtual IEnumerator PlayerDamage(int damage)
+	public virtual IEnumerator PlayerDamage(float damage)
 	{
-		this.live_player -= damage;
+		this.live_player = (int)(this.live_player - damage);
 		this.Bars();
 		GameObject.Find("GUI_Blood").guiTexture.enabled = true;
 		yield return new UnityEngine.WaitForSeconds(((int)1));
@@ -530,6 +539,8 @@ public class GameController : UnityEngine.MonoBehaviour
 	public virtual void Update()
 	{
 		this.sometimes();
+		if (this.demo)
+			this.StartCoroutine_Auto(this.time_down());
 	}
 
 	public virtual IEnumerator time_down()

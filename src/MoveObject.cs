@@ -21,7 +21,7 @@ public class MoveObject : MonoBehaviour
 	/// Each axis grows by speed per second, so at 0.5 it moves about 30 units in 60 seconds.
 	/// </summary>
 	public virtual void Update()
-		{transform.position = new Vector3(transform.position.x + speed * Time.deltaTime, transform.position.y + speed * Time.deltaTime, transform.position.z + speed * Time.deltaTime)	;}
+		{transform.position = new Vector3(transform.position.x + speed * UnityEngine.Time.deltaTime, transform.position.y + speed * UnityEngine.Time.deltaTime, transform.position.z + speed * UnityEngine.Time.deltaTime)	;}
 
 	public virtual void Main()
 	{

@@ -229,7 +229,7 @@ public class ZombieController : MonoBehaviour
                     // once, so the clip repeats at most every 3 seconds.
                     StartCoroutine (walk_to_attack_sound());
                     myTransform.rotation = Quaternion.Slerp
-                    (myTransform.rotation, Quaternion.LookRotation (target.position - myTransform.position), rotationSpeed * Time.deltaTime); // init turning zombie
+                    (myTransform.rotation, Quaternion.LookRotation (target.position - myTransform.position), rotationSpeed * UnityEngine.Time.deltaTime); // init turning zombie
                     //and move
                     if (distance < distance_attack ) //if zombie near to player
                     {
@@ -241,7 +241,7 @@ public class ZombieController : MonoBehaviour
                     } 
                     else //move
                     {
-                             myTransform.position += myTransform.forward * moveSpeed * Time.deltaTime; //init dir and movspeed
+                             myTransform.position += myTransform.forward * moveSpeed * UnityEngine.Time.deltaTime; //init dir and movspeed
                              StartCoroutine (walk_sound()); //eqauls walk_sound
                              if(anim == kq)//if animation is true
                              {
