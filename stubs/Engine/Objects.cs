@@ -31,6 +31,12 @@ namespace UnityEngine
 			return original is GameObject ? copy : copy.components.First(c => c.GetType() == original.GetType());
 		}
 
+		/// <summary>As in the engine, a destroyed object compares equal to null.</summary>
+		public static bool operator ==(Object a, Object b) =>
+			ReferenceEquals(a, b) || (a is null ? b.destroyed : b is null && a.destroyed);
+		public static bool operator !=(Object a, Object b) => !(a == b);
+		public override bool Equals(object other) => ReferenceEquals(this, other);
+		public override int GetHashCode() => base.GetHashCode();
 		public override string ToString() => name;
 	}
 
