@@ -10,6 +10,7 @@ public class MenuTests : Scene
 	{
 		PlayerPrefs.SetInt("level", 3);
 		var menu = Scenes.Menu();
+		menu.audio.Play();
 		Engine.Step();
 		Click(85, 20);
 		Assert.False(menu.audio.isPlaying);

@@ -70,6 +70,7 @@ namespace UnityEngine
 		public static void MouseDown(int button) => mouse.Add(button);
 		public static void Touch(float x, float y) => touches.Add(new Touch { position = new Vector2(x, y) });
 
+		/// <summary>Steps frames for this much game time, or until the application quits.</summary>
 		public static void Run(float seconds)
 		{
 			for (double end = time + seconds - 1e-6; time < end && !Quit;)
