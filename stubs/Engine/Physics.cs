@@ -45,7 +45,7 @@ namespace UnityEngine
 	{
 		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-		static IEnumerable<Collider> Colliders =>
+		static List<Collider> Colliders =>
 			Engine.Live.SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled).ToList();
 
 		/// <summary>The nearest collider the ray meets within distance, not one it starts inside.</summary>
@@ -81,7 +81,7 @@ namespace UnityEngine
 					body.velocity += new Vector3(0, -9.81f, 0) * dt;
 				body.transform.position += body.velocity * dt;
 			}
-			var all = Colliders.ToList();
+			var all = Colliders;
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
