@@ -250,8 +250,8 @@ public class GameController : UnityEngine.MonoBehaviour
 			GameObject.Find("GUI_HOW_DYNAMITE").guiText.text = string.Empty + this.box_dynamite;
 			GameObject.Find("PlayerZombie").animation.Play("idle");
 			yield return new UnityEngine.WaitForSeconds(5);
-			this.canShootM = true;
 		}
+		this.canShootM = true;
 	}
 
 	public virtual IEnumerator ShootB()
@@ -267,8 +267,8 @@ public class GameController : UnityEngine.MonoBehaviour
 			GameObject.Find("GUI_HOW_BOMB").guiText.text = string.Empty + this.box_bomb;
 			GameObject.Find("PlayerZombie").animation.Play("idle");
 			yield return new UnityEngine.WaitForSeconds(0.6F);
-			this.canShootB = true;
 		}
+		this.canShootB = true;
 	}
 
 	public virtual IEnumerator drug_vision()

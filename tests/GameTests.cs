@@ -279,6 +279,10 @@ public class GameTests : Scene
 		Play(1);
 		Assert.True(GameObject.Find("PlayerZombie").animation.IsPlaying("attack1"));
 		Assert.Null(GameObject.Find("Bomb(Clone)"));
+		Touch("box_bomb");
+		Engine.MouseDown(0);
+		Play(1);
+		Assert.NotNull(GameObject.Find("Bomb(Clone)"));
 	}
 
 	[Fact]
