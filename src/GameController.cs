@@ -303,11 +303,11 @@ public class GameController : UnityEngine.MonoBehaviour
 	{
 		if ((this.one_gold == (int)0))
 		{
-			// Only one soul counts per second. A second one collected within that second is
-			// destroyed but adds nothing.
+			// The hit can come more than once before the soul is destroyed at the end of the
+			// frame, so only one soul counts per frame.
 			this.one_gold = (int)1;
 			this.gold = this.gold + 1;
-			yield return new UnityEngine.WaitForSeconds(1);
+			yield return new UnityEngine.WaitForEndOfFrame();
 			this.one_gold = (int)0;
 		}
 	}

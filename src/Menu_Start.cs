@@ -11,8 +11,8 @@ public class Menu_Start : MonoBehaviour {
     public int cam_dist;
     public bool cam_menu;
     /// <summary>
-    /// The native size, read once in Start; every resolution option is a fraction of it, so picking
-    /// a smaller size never shrinks the base for later picks.
+    /// The native size, stored on the first launch and read back in Start; every resolution option
+    /// is a fraction of it, so picking a smaller size never shrinks the base for later picks.
     /// </summary>
     public int ScreenX;
     public int ScreenY;
@@ -41,8 +41,13 @@ public class Menu_Start : MonoBehaviour {
         level = PlayerPrefs.GetInt("level");
         // Each launch starts at quality 2, the same level the HIGH texture button sets.
         QualitySettings.SetQualityLevel(2, true);
-        ScreenX = Screen.width;
-        ScreenY = Screen.height;
+        if (!PlayerPrefs.HasKey("Screen_width"))
+        {
+            PlayerPrefs.SetInt("Screen_width", Screen.width);
+            PlayerPrefs.SetInt("Screen_height", Screen.height);
+        }
+        ScreenX = PlayerPrefs.GetInt("Screen_width");
+        ScreenY = PlayerPrefs.GetInt("Screen_height");
     }
     /// <summary>
     /// Ads are turned off and the load waits one second, so the loading image enabled by the caller

@@ -130,7 +130,10 @@ public class ZombieController : MonoBehaviour
                  // The first death waits 15 s and then revives with one health; can_alive is
                  // cleared afterwards, so a second death destroys the zombie.
                  if(!can_alive)
+                 {
                      Destroy(this.gameObject, 0.1f); //if attribute can_be alive = NO removes object
+                     yield break;
+                 }
                  animation.Play("getup2");//play getup2 animation
                  yield return new WaitForSeconds(6.5f); 
                  health=1; //and give him a small health
@@ -304,7 +307,8 @@ public class ZombieController : MonoBehaviour
         else //dont attack if dono see player and he not moving
         {
               StartCoroutine (sound_zombie_sometimes ());
-              animation.Stop(); //stop animation
+              if(can_move == kq) //a death or get-up plays on
+                  animation.Stop(); //stop animation
 
         }
     }

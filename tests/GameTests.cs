@@ -82,17 +82,14 @@ public class GameTests : Scene
 	}
 
 	[Fact]
-	public void OnlyOneSoulCountsEachSecond()
+	public void EachSoulCountsOnce()
 	{
 		Play(4.1f);
 		Touch("gold");
 		var second = Touch("gold");
 		Engine.Step();
-		Assert.Equal(1, game.gold);
-		Assert.True(second == null);
-		Play(1);
-		Touch("gold");
 		Assert.Equal(2, game.gold);
+		Assert.True(second == null);
 	}
 
 	[Theory]

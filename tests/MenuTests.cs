@@ -80,8 +80,15 @@ public class MenuTests : Scene
 			Click(42, y);
 			Assert.Equal(quality, QualitySettings.GetQualityLevel());
 		}
+		Click(12, 55);
 		Click(42, 80);
 		Assert.False(menu.cam_menu);
+		Engine.SceneLoader = Scenes.Load;
+		Application.LoadLevel(0);
+		Engine.Step();
+		Click(85, 65);
+		Click(12, 35);
+		Assert.Equal((1280, 720), (Screen.width, Screen.height));
 	}
 
 	[Fact]

@@ -110,11 +110,15 @@ namespace UnityEngine
 		{
 			if (r.wait is WWW www)
 				return www.Wait();
+			if (r.wait is WaitForEndOfFrame)
+				return false;
 			return !(r.wait is WaitForSeconds) || time >= r.until - 1e-6;
 		}
 
 		static void EndOfFrame()
 		{
+			foreach (var r in routines.Where(r => r.wait is WaitForEndOfFrame && !r.owner.destroyed).ToList())
+				Advance(r);
 			foreach (var d in doomed.Where(d => d.at <= time + 1e-6).ToList())
 			{
 				doomed.Remove(d);

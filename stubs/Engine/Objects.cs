@@ -133,6 +133,8 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
+	public class WaitForEndOfFrame : YieldInstruction { }
+
 	public class Transform : Component
 	{
 		public Vector3 position;
