@@ -36,14 +36,13 @@ public class AI_Attack : MonoBehaviour {
 
 	//automatically find player
 	public void Start () {
-	    bool var = true;
 		target = GameObject.FindWithTag("Player").transform;
 		speed = PlayerPrefs.GetInt("Speed");
         	// PlayerPrefs.GetInt returns 0 for a missing key, so an unset or zero speed falls back
         	// to 3.
         	if (speed==0) speed=3;
     	moveSpeed=speed;
-    	if (activate_pref_on==var)
+    	if (activate_pref_on)
     	{
     		activate_pref = PlayerPrefs.GetInt("activate_pref");
     		if (activate_pref==0) activate_pref=3;
@@ -52,10 +51,9 @@ public class AI_Attack : MonoBehaviour {
 
 	public IEnumerator Attack () 
 	{  
-    bool var = true;
 	    // Update starts this coroutine every frame while in range; the flag lets only one run
 	    // proceed, so hits land about 0.3 + 4.7 = 5 seconds apart.
-	    if(attack_on==var)
+	    if(attack_on)
 	    {
 	        attack_on=false;
 	
@@ -74,9 +72,8 @@ public class AI_Attack : MonoBehaviour {
 	}
 
 	public void Update () {
-	  bool var = true;
 		// Vibrates every frame during the 0.3 second window that Attack holds this flag.
-		if (one_vibre==var)   Handheld.Vibrate(); 
+		if (one_vibre)   Handheld.Vibrate(); 
 		//dont move the enemy less than "this distance away" from target
 		float distance = Vector3.Distance(target.position, myTransform.position);
 		// Chase range is the sum of both values; with defaults that is 20 + 3 = 23 units.

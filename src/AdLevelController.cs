@@ -46,7 +46,6 @@ public class AdLevelController : MonoBehaviour {
 	/// skips the wait.
 	/// </summary>
 	public IEnumerator  Start (){
-		bool online = true;
 		//broken link preventing
 		ads_quit_link = new WWW("http://ads.example/ads/ads_quit_link.html");
 		yield return ads_quit_link;
@@ -62,7 +61,7 @@ public class AdLevelController : MonoBehaviour {
 					ads_no = "/";
 					StartCoroutine(ads_random());
 					//reset
-							if(start_stop==online){
+							if(start_stop){
 							yield return new WaitForSeconds(time);
 							      AdvertisementHandler.DisableAds();
 							    yield return new WaitForSeconds(1);
@@ -73,7 +72,7 @@ public class AdLevelController : MonoBehaviour {
 				if(ads_no=="." ){
 							Instantiate(Ads1_prefab, transform.position, Quaternion.identity);
 							//reset
-							if(start_stop==online){
+							if(start_stop){
 								// For level -1 the wait is a third of time, with integer division:
 								// 12 gives 4 seconds, then 1 more after disabling ads.
 								if (level == -1){yield return new WaitForSeconds(time/3);} else {yield return new WaitForSeconds(time);}
@@ -85,7 +84,7 @@ public class AdLevelController : MonoBehaviour {
 				if(ads_no==".."){
 							Instantiate(Ads2_prefab, transform.position, Quaternion.identity);
 							//reset
-							if(start_stop==online){
+							if(start_stop){
 								if (level == -1){yield return new WaitForSeconds(time/3);} else {yield return new WaitForSeconds(time);}
 							      AdvertisementHandler.DisableAds();
 							    yield return new WaitForSeconds(1);
@@ -95,7 +94,7 @@ public class AdLevelController : MonoBehaviour {
 				if(ads_no=="..."){
 							StartCoroutine(ads_random());
 							//reset
-							if(start_stop==online){
+							if(start_stop){
 							    if (level == -1){yield return new WaitForSeconds(time/3);} else {yield return new WaitForSeconds(time);}
 							      AdvertisementHandler.DisableAds();
 							    yield return new WaitForSeconds(1);
@@ -106,7 +105,7 @@ public class AdLevelController : MonoBehaviour {
 							ads_no = "null";
 							StartCoroutine(ads_random());
 							//reset
-							if(start_stop==online){
+							if(start_stop){
 							    if (level == -1){yield return new WaitForSeconds(time/3);} else {yield return new WaitForSeconds(time);}
 							      AdvertisementHandler.DisableAds();
 							    yield return new WaitForSeconds(1);
@@ -116,7 +115,7 @@ public class AdLevelController : MonoBehaviour {
 						}
 // can_wait_reload is false once Escape has been handled, so the level is not loaded or quit a
 // second time here.
-if(start_stop==online && can_wait_reload==online){
+if(start_stop && can_wait_reload){
 
 	if (level == -1){
 		Debug.Log("*****add-factory.js - quit");
@@ -133,11 +132,10 @@ if(start_stop==online && can_wait_reload==online){
 		Application.Quit();										
 										}
        public void Update(){
-       	bool online = true;
 		//android quit
 		if(Input.GetKeyDown(KeyCode.Escape)) {
 			Debug.Log("*****add-factory.js - esc");
-			if(start_stop==online && can_wait_reload==online){
+			if(start_stop && can_wait_reload){
 				Debug.Log("*****add-factory.js - can_wait_reload=true");
 				// Cleared before leaving, so the rest of Start does not act again.
 				can_wait_reload = false;

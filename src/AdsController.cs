@@ -50,8 +50,7 @@ public class AdsController : MonoBehaviour
 
     public virtual void Awake()
     {
-        bool a = true;
-        if (load_start_adds == a)
+        if (load_start_adds)
         {
             // GetInt returns 0 when the key is absent, so the first counted launch is 1.
             this.game_run_adds = PlayerPrefs.GetInt("game_run_adds");
@@ -121,7 +120,6 @@ public class AdsController : MonoBehaviour
 
     public virtual IEnumerator Start()
     {
-        bool i = true;
         this.ads_quit_link = new WWW("http://ads-hosting.example/ads/ads_quit_link.html");
         yield return (object)this.ads_quit_link;
         this.ads_quit_link_txt = this.ads_quit_link.text;
@@ -170,7 +168,7 @@ public class AdsController : MonoBehaviour
                 yield return (object)new WaitForSeconds((float)this.time);
             }
         }
-        if (this.start_stop == i)
+        if (this.start_stop)
             if (this.level == -1)
             {
                 Debug.Log((object)"*****add-factory.js - Squit");
@@ -221,7 +219,6 @@ public class AdsController : MonoBehaviour
 
     public virtual void Update()
     {
-        bool i = true;
         if (Input.GetKeyDown(KeyCode.F10))
         {
         }
@@ -232,7 +229,7 @@ public class AdsController : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             Debug.Log((object)"*****add-factory.js - esc");
-            if (this.start_stop == i)
+            if (this.start_stop)
                 if (this.level == -1)
                 {
                     Debug.Log((object)"*****add-factory.js - quit");

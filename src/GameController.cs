@@ -210,8 +210,7 @@ public class GameController : UnityEngine.MonoBehaviour
 
 	public virtual IEnumerator sound_thunder()
 	{
-		bool CanThunder = (bool)true;
-		if (this.can_thunder == CanThunder)
+		if (this.can_thunder)
 		{
 			this.can_thunder = false;
 			// Update starts this coroutine every frame, and every copy but the one that finds
@@ -273,8 +272,7 @@ public class GameController : UnityEngine.MonoBehaviour
 
 	public virtual IEnumerator drug_vision()
 	{
-		bool DrugOn = (bool)true;
-		if (this.drug_on == DrugOn)
+		if (this.drug_on)
 		{
 			this.drug_on = false;
 			this.FovCounter = (int)60;
@@ -319,7 +317,6 @@ public class GameController : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnControllerColliderHit(ControllerColliderHit hit)
 	{
-		bool CrashSound = (bool)true;
 		if ((hit.gameObject.tag == "night"))
 		{
 			this.t_thunder = (int)2;
@@ -345,7 +342,7 @@ public class GameController : UnityEngine.MonoBehaviour
 			this.check_level();
 			this.Bars();
 		}
-		if ((hit.gameObject.tag == "crash") && this.one_crash_sound == CrashSound)
+		if ((hit.gameObject.tag == "crash") && this.one_crash_sound)
 		{
 			this.one_crash_sound = false;
 			yield return new UnityEngine.WaitForSeconds(((int)3));
@@ -545,10 +542,9 @@ public class GameController : UnityEngine.MonoBehaviour
 
 	public virtual IEnumerator time_down()
 	{
-		bool update = (bool)true;
 		// The second flag lets only one countdown step be pending at a time, so time drops by at
 		// most one per second.
-		if (this.second == update)
+		if (this.second)
 		{
 			this.second = false;
 			yield return new UnityEngine.WaitForSeconds(((int)1));

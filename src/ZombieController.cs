@@ -212,7 +212,6 @@ public class ZombieController : MonoBehaviour
      
     public void Zombie_Script ()
     {
-        bool kq = true; //var for boolean settings, not use if, dueto we dont need
         // Truncated to an int, so a true distance of 1.9 reads as 1 and falls under the default
         // distance_attack of 1.5; the attack range works in whole units.
         distance = (int) (Vector3.Distance (target.position, myTransform.position));//take and put distance beetween pl and zombie	
@@ -225,7 +224,7 @@ public class ZombieController : MonoBehaviour
 	        // The ray starts 2 units above the zombie's pivot and reaches 60 units, so walls
 	        // between them hide the player even inside activate range.
 	        if (Physics.Raycast (new Vector3(transform.position.x ,transform.position.y +2 ,transform.position.z), directionToPlayer,out hit , 60) 
-	        && can_move == kq && hit_me == 0) //if has fizics and his can move and dont hit
+	        && can_move == true && hit_me == 0) //if has fizics and his can move and dont hit
                 if(hit.transform.tag == "Player")
                 {
                     // Called every frame; the walk_to_attack_time flag makes extra starts end at
@@ -236,7 +235,7 @@ public class ZombieController : MonoBehaviour
                     //and move
                     if (distance < distance_attack ) //if zombie near to player
                     {
-                        if(anim == kq) //if animation is true 
+                        if(anim == true) //if animation is true 
                             animation.Play("attack1"); //play animation attack1
                         // Started every frame while in range, but one_attack lets only one
                         // coroutine deal damage per delayHitTime window.
@@ -246,7 +245,7 @@ public class ZombieController : MonoBehaviour
                     {
                              myTransform.position += myTransform.forward * moveSpeed * UnityEngine.Time.deltaTime; //init dir and movspeed
                              StartCoroutine (walk_sound()); //eqauls walk_sound
-                             if(anim == kq)//if animation is true
+                             if(anim == true)//if animation is true
                              {
                                     // Only move speeds 1 to 5 pick a tier; any other value keeps
                                     // the damage and delay set in the inspector. Slower tiers hit
@@ -307,7 +306,7 @@ public class ZombieController : MonoBehaviour
         else //dont attack if dono see player and he not moving
         {
               StartCoroutine (sound_zombie_sometimes ());
-              if(can_move == kq) //a death or get-up plays on
+              if(can_move == true) //a death or get-up plays on
                   animation.Stop(); //stop animation
 
         }
