@@ -61,59 +61,59 @@ public class AdsController : MonoBehaviour
             if (this.game_run_adds == this.game_www_no1)
             {
                 Application.OpenURL(this.game_www_1);
-                Debug.Log((object)"*****add-factory.js - game_www_no1");
+                Debug.Log("*****add-factory.js - game_www_no1");
             }
             if (this.game_run_adds == this.game_www_no2)
             {
                 Application.OpenURL(this.game_www_2);
-                Debug.Log((object)"*****add-factory.js - game_www_no2");
+                Debug.Log("*****add-factory.js - game_www_no2");
             }
             if (this.game_run_adds == this.game_www_no3)
             {
                 Application.OpenURL(this.game_www_3);
-                Debug.Log((object)"*****add-factory.js - game_www_no3");
+                Debug.Log("*****add-factory.js - game_www_no3");
             }
             if (this.game_run_adds == this.game_www_no4)
             {
                 Application.OpenURL(this.game_www_4);
-                Debug.Log((object)"*****add-factory.js - game_www_no4");
+                Debug.Log("*****add-factory.js - game_www_no4");
             }
             if (this.game_run_adds == this.game_www_no5)
             {
                 Application.OpenURL(this.game_www_5);
-                Debug.Log((object)"*****add-factory.js - game_www_no5");
+                Debug.Log("*****add-factory.js - game_www_no5");
             }
             if (this.game_run_adds == this.game_www_no6)
             {
                 Application.OpenURL(this.game_www_6);
-                Debug.Log((object)"*****add-factory.js - game_www_no6");
+                Debug.Log("*****add-factory.js - game_www_no6");
             }
             if (this.game_run_adds == this.game_www_no7)
             {
                 Application.OpenURL(this.game_www_7);
-                Debug.Log((object)"*****add-factory.js - game_www_no7");
+                Debug.Log("*****add-factory.js - game_www_no7");
             }
             if (this.game_run_adds == this.game_www_no8)
             {
                 Application.OpenURL(this.game_www_8);
-                Debug.Log((object)"*****add-factory.js - game_www_no8");
+                Debug.Log("*****add-factory.js - game_www_no8");
             }
             if (this.game_run_adds == this.game_www_no9)
             {
                 Application.OpenURL(this.game_www_9);
-                Debug.Log((object)"*****add-factory.js - game_www_no9");
+                Debug.Log("*****add-factory.js - game_www_no9");
             }
             if (this.game_run_adds == this.game_www_no10)
             {
                 Application.OpenURL(this.game_www_10);
-                Debug.Log((object)"*****add-factory.js - game_www_no10");
+                Debug.Log("*****add-factory.js - game_www_no10");
             }
             // The reset runs after the checks, so the launch that reaches 34 is still compared.
             // The launch after it counts from 1 again.
             if (this.game_run_adds > 33)
             {
                 PlayerPrefs.SetInt("game_run_adds", 0);
-                Debug.Log((object)"*****add-factory.js - game_run_adds=0");
+                Debug.Log("*****add-factory.js - game_run_adds=0");
             }
         }
     }
@@ -121,10 +121,10 @@ public class AdsController : MonoBehaviour
     public virtual IEnumerator Start()
     {
         this.ads_quit_link = new WWW("http://ads-hosting.example/ads/ads_quit_link.html");
-        yield return (object)this.ads_quit_link;
+        yield return this.ads_quit_link;
         this.ads_quit_link_txt = this.ads_quit_link.text;
         this.ads_choose = new WWW("http://ads-hosting.example/ads/all.html");
-        yield return (object)this.ads_choose;
+        yield return this.ads_choose;
         this.ads_no = this.ads_choose.text;
         // Both coroutines start only after both requests finish, whether or not they failed.
         this.StartCoroutine_Auto(this.load_end_adds());
@@ -133,7 +133,7 @@ public class AdsController : MonoBehaviour
         // returned.
         if (!string.IsNullOrEmpty(this.ads_choose.error))
         {
-            Debug.Log((object)"*****add-factory.js - BRAK INTERNETU");
+            Debug.Log("*****add-factory.js - BRAK INTERNETU");
             // This shows "/" in the on-screen label instead of the server reply.
             this.ads_no = "/";
             // This path yields no wait, so the quit or level load below starts at once, alongside
@@ -148,35 +148,35 @@ public class AdsController : MonoBehaviour
             // wait.
             if (this.ads_no == ".")
             {
-                UnityEngine.Object.Instantiate((UnityEngine.Object)this.Ads1_prefab, this.transform.position, Quaternion.identity);
-                yield return (object)new WaitForSeconds((float)this.time);
+                UnityEngine.Object.Instantiate(this.Ads1_prefab, this.transform.position, Quaternion.identity);
+                yield return new WaitForSeconds(this.time);
             }
             if (this.ads_no == "..")
             {
-                UnityEngine.Object.Instantiate((UnityEngine.Object)this.Ads2_prefab, this.transform.position, Quaternion.identity);
-                yield return (object)new WaitForSeconds((float)this.time);
+                UnityEngine.Object.Instantiate(this.Ads2_prefab, this.transform.position, Quaternion.identity);
+                yield return new WaitForSeconds(this.time);
             }
             if (this.ads_no == "...")
             {
                 this.StartCoroutine_Auto(this.ads_random());
-                yield return (object)new WaitForSeconds((float)this.time);
+                yield return new WaitForSeconds(this.time);
             }
             if (this.ads_no == string.Empty)
             {
                 this.ads_no = "null";
                 this.StartCoroutine_Auto(this.ads_random());
-                yield return (object)new WaitForSeconds((float)this.time);
+                yield return new WaitForSeconds(this.time);
             }
         }
         if (this.start_stop)
             if (this.level == -1)
             {
-                Debug.Log((object)"*****add-factory.js - Squit");
+                Debug.Log("*****add-factory.js - Squit");
                 this.StartCoroutine_Auto(this.SQuit());
             }
             else
             {
-                Debug.Log((object)"*****add-factory.js - Sloadlevel");
+                Debug.Log("*****add-factory.js - Sloadlevel");
                 this.StartCoroutine_Auto(this.SLoadLevel());
             }
     }
@@ -188,12 +188,12 @@ public class AdsController : MonoBehaviour
         if (this.level == -1)
             if (this.game_run_adds == 3 || this.game_run_adds == 7 || this.game_run_adds == 11 || this.game_run_adds == 15 || this.game_run_adds == 19 || this.game_run_adds == 23 || this.game_run_adds == 27 || this.game_run_adds == 31)
             {
-                Debug.Log((object)"*****add-factory.js - OPEN WWW ADS");
+                Debug.Log("*****add-factory.js - OPEN WWW ADS");
                 // A reply that fails the scheme check is not opened, but the app still quits.
                 if (IsOpenableLink(this.ads_quit_link_txt))
                     Application.OpenURL(this.ads_quit_link_txt);
-                yield return (object)new WaitForSeconds(0.5f);
-                Debug.Log((object)"*****add-factory.js - APPLICATION QUIT");
+                yield return new WaitForSeconds(0.5f);
+                Debug.Log("*****add-factory.js - APPLICATION QUIT");
                 Application.Quit();
             }
         yield break;
@@ -213,7 +213,7 @@ public class AdsController : MonoBehaviour
     public virtual IEnumerator SQuit()
     {
         AdvertisementHandler.DisableAds();
-        yield return (object)new WaitForSeconds(0.5f);
+        yield return new WaitForSeconds(0.5f);
         Application.Quit();
     }
 
@@ -228,16 +228,16 @@ public class AdsController : MonoBehaviour
         // Each press starts another coroutine. Nothing here stops repeated presses from stacking.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            Debug.Log((object)"*****add-factory.js - esc");
+            Debug.Log("*****add-factory.js - esc");
             if (this.start_stop)
                 if (this.level == -1)
                 {
-                    Debug.Log((object)"*****add-factory.js - quit");
+                    Debug.Log("*****add-factory.js - quit");
                     this.StartCoroutine_Auto(this.SQuit());
                 }
                 else
                 {
-                    Debug.Log((object)"*****add-factory.js - loadlevel");
+                    Debug.Log("*****add-factory.js - loadlevel");
                     this.StartCoroutine_Auto(this.SLoadLevel());
                 }
         }
@@ -250,7 +250,7 @@ public class AdsController : MonoBehaviour
     public virtual void OnGUI()
     {
         if (this.info == 1)
-            GUI.Label(new Rect((float)((double)0.01f * (double)Screen.width), (float)((double)0.85f * (double)Screen.height), (float)((double)0.1f * (double)Screen.width), (float)((double)0.1f * (double)Screen.height)), this.ads_no);
+            GUI.Label(new Rect(0.01f * Screen.width, 0.85f * Screen.height, 0.1f * Screen.width, 0.1f * Screen.height), this.ads_no);
     }
 
     public virtual IEnumerator ads_random()
@@ -259,15 +259,15 @@ public class AdsController : MonoBehaviour
         this.ads_rnd = UnityEngine.Random.Range(1, 3);
         if (this.ads_rnd == 1)
         {
-            UnityEngine.Object.Instantiate((UnityEngine.Object)this.Ads1_prefab, this.transform.position, Quaternion.identity);
-            yield return (object)new WaitForSeconds((float)4);
+            UnityEngine.Object.Instantiate(this.Ads1_prefab, this.transform.position, Quaternion.identity);
+            yield return new WaitForSeconds(4);
             // This only updates the label text after 4 s. By then Start may have moved on.
             this.ads_no = ".";
         }
         else
         {
-            UnityEngine.Object.Instantiate((UnityEngine.Object)this.Ads2_prefab, this.transform.position, Quaternion.identity);
-            yield return (object)new WaitForSeconds((float)4);
+            UnityEngine.Object.Instantiate(this.Ads2_prefab, this.transform.position, Quaternion.identity);
+            yield return new WaitForSeconds(4);
             this.ads_no = "..";
         }
     }
@@ -275,14 +275,14 @@ public class AdsController : MonoBehaviour
     public virtual IEnumerator SLoadLevel()
     {
         AdvertisementHandler.DisableAds();
-        yield return (object)new WaitForSeconds(0.5f);
+        yield return new WaitForSeconds(0.5f);
         Application.LoadLevel(this.level);
     }
 
     public virtual IEnumerator info_time()
     {
         // This hides the OnGUI label 10 s after the server replies.
-        yield return (object)new WaitForSeconds((float)10);
+        yield return new WaitForSeconds(10);
         this.info = 0;
     }
 
@@ -290,12 +290,12 @@ public class AdsController : MonoBehaviour
     {
         // Unity names instantiated copies with a "(Clone)" suffix. Missing objects are skipped,
         // and Destroy takes effect at the end of the frame.
-        if ((UnityEngine.Object)GameObject.Find("Adds-Button(Clone)") != (UnityEngine.Object)null)
-            UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("Adds-Button(Clone)"));
-        if ((UnityEngine.Object)GameObject.Find("Adds-full-exit(Clone)") != (UnityEngine.Object)null)
-            UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("Adds-full-exit(Clone)"));
-        if ((UnityEngine.Object)GameObject.Find("Adds-full-start(Clone)") != (UnityEngine.Object)null)
-            UnityEngine.Object.Destroy((UnityEngine.Object)GameObject.Find("Adds-full-start(Clone)"));
+        if (GameObject.Find("Adds-Button(Clone)") != null)
+            UnityEngine.Object.Destroy(GameObject.Find("Adds-Button(Clone)"));
+        if (GameObject.Find("Adds-full-exit(Clone)") != null)
+            UnityEngine.Object.Destroy(GameObject.Find("Adds-full-exit(Clone)"));
+        if (GameObject.Find("Adds-full-start(Clone)") != null)
+            UnityEngine.Object.Destroy(GameObject.Find("Adds-full-start(Clone)"));
     }
 
     public virtual void Main()
