@@ -32,7 +32,7 @@ public class AdLevelController : MonoBehaviour {
 	public void Awake(){
 		// The stored 1 persists, so the store page opens only on the first run.
 		int fake5 = PlayerPrefs.GetInt("fake5");
-		Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("fake5=", fake5));
+		Debug.Log(RuntimeServices.op_Addition("fake5=", fake5));
 		if (fake5==0){
 			Debug.Log("przenosze na reklame");
 			PlayerPrefs.SetInt("fake5", 1);

@@ -65,7 +65,7 @@ public class Menu_Start : MonoBehaviour {
         if (GUI.Button(new Rect(Screen.width * 80 / 100, Screen.height * 15 / 100, Screen.width * 20 / 100, Screen.height * 10 / 100), "", Button_Start))
         {
             audio.Stop();
-            (GameObject.Find("loading").guiTexture as GUITexture).enabled = true;
+            GameObject.Find("loading").guiTexture.enabled = true;
             // Every start path opens scene 2 and passes the chosen level through PlayerPrefs under
             // "level_to_load".
             PlayerPrefs.SetInt("level_to_load", level);
@@ -93,13 +93,13 @@ public class Menu_Start : MonoBehaviour {
         {
             if (GUI.Button(new Rect(Screen.width * 0 / 100, Screen.height * 70 / 100, Screen.width * 15 / 100, Screen.height * 10 / 100), "1"))
             {
-                (GameObject.Find("loading").guiTexture as GUITexture).enabled = true;
+                GameObject.Find("loading").guiTexture.enabled = true;
                 PlayerPrefs.SetInt("level_to_load", 1);
                 StartCoroutine(SLoadLevel(2));
             }
             if (GUI.Button(new Rect(Screen.width * 15 / 100, Screen.height * 70 / 100, Screen.width * 15 / 100, Screen.height * 10 / 100), "2"))
             {
-                (GameObject.Find("loading").guiTexture as GUITexture).enabled = true;
+                GameObject.Find("loading").guiTexture.enabled = true;
                 PlayerPrefs.SetInt("level_to_load", 2);
                 StartCoroutine(SLoadLevel(2));
             }
@@ -108,7 +108,7 @@ public class Menu_Start : MonoBehaviour {
         {
             if (GUI.Button(new Rect(Screen.width * 30 / 100, Screen.height * 70 / 100, Screen.width * 15 / 100, Screen.height * 10 / 100), "3"))
             {
-                (GameObject.Find("loading").guiTexture as GUITexture).enabled = true;
+                GameObject.Find("loading").guiTexture.enabled = true;
                 PlayerPrefs.SetInt("level_to_load", 3);
                 StartCoroutine(SLoadLevel(2));
             }
@@ -117,7 +117,7 @@ public class Menu_Start : MonoBehaviour {
         {
             if (GUI.Button(new Rect(Screen.width * 45 / 100, Screen.height * 70 / 100, Screen.width * 15 / 100, Screen.height * 10 / 100), "4"))
             {
-                (GameObject.Find("loading").guiTexture as GUITexture).enabled = true;
+                GameObject.Find("loading").guiTexture.enabled = true;
                 PlayerPrefs.SetInt("level_to_load", 4);
                 StartCoroutine(SLoadLevel(2));
             }
@@ -126,7 +126,7 @@ public class Menu_Start : MonoBehaviour {
         {
             if (GUI.Button(new Rect(Screen.width * 60 / 100, Screen.height * 70 / 100, Screen.width * 15 / 100, Screen.height * 10 / 100), "5"))
             {
-                (GameObject.Find("loading").guiTexture as GUITexture).enabled = true;
+                GameObject.Find("loading").guiTexture.enabled = true;
                 PlayerPrefs.SetInt("level_to_load", 5);
                 StartCoroutine(SLoadLevel(2));
             }
@@ -137,7 +137,7 @@ public class Menu_Start : MonoBehaviour {
             // five buttons of 15% width.
             if (GUI.Button(new Rect(Screen.width * 0 / 100, Screen.height * 60 / 100, Screen.width * 15 / 100, Screen.height * 10 / 100), "6"))
             {
-                (GameObject.Find("loading").guiTexture as GUITexture).enabled = true;
+                GameObject.Find("loading").guiTexture.enabled = true;
                 PlayerPrefs.SetInt("level_to_load", 6);
                 StartCoroutine(SLoadLevel(2));
             }
@@ -146,7 +146,7 @@ public class Menu_Start : MonoBehaviour {
         {
             if (GUI.Button(new Rect(Screen.width * 15 / 100, Screen.height * 60 / 100, Screen.width * 15 / 100, Screen.height * 10 / 100), "7"))
             {
-                (GameObject.Find("loading").guiTexture as GUITexture).enabled = true;
+                GameObject.Find("loading").guiTexture.enabled = true;
                 PlayerPrefs.SetInt("level_to_load", 7);
                 StartCoroutine(SLoadLevel(2));
             }

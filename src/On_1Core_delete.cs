@@ -12,7 +12,7 @@ public class On_1Core_delete : MonoBehaviour
 	{
 		// Awake runs before Start, so the object is gone before its other scripts start on a
 		// single-core machine.
-		if ((SystemInfo.processorCount == 1))
+		if (SystemInfo.processorCount == 1)
 			UnityEngine.Object.DestroyObject(gameObject);
 	}
 

@@ -46,12 +46,12 @@ public class ProximityLampController : MonoBehaviour
 	{
 		// The flag limits the distance test to one run about every half second, however many
 		// frames go by.
-		if ((run_sometimes == true)) {
+		if (run_sometimes == true) {
 			run_sometimes = false;
 			// The distance is cut to a whole number before the check, so 49.9 becomes 49 and
 			// counts as within 50.
 			distance = (int)Vector3.Distance(target.position, myTransform.position);
-			if ((distance < activate))
+			if (distance < activate)
 				StartCoroutine_Auto(LampOnOff());
 			yield return new WaitForSeconds(0.5f);
 			run_sometimes = true;
@@ -61,13 +61,13 @@ public class ProximityLampController : MonoBehaviour
 	public virtual IEnumerator LampOnOff()
 	{
 		// The flag stops a second on/off cycle from starting while one is still running.
-		if ((one == true)) {
+		if (one == true) {
 			one = false;
-			if ((random == true)) {
+			if (random == true) {
 				// This Range overload takes ints, so the on time is a whole number from 4 to 14
 				// seconds.
 				time_one = UnityEngine.Random.Range(4, 15);
-				time_off = UnityEngine.Random.Range(0.1f, (float)5);
+				time_off = UnityEngine.Random.Range(0.1f, 5);
 			}
 			Lamp.enabled = true;
 			sphere.renderer.material.mainTexture = onTexture;
