@@ -7,9 +7,6 @@ using UnityEngine;
 /// </summary>
 [System.Serializable]
 public class AdSplashQuit : MonoBehaviour {
-    public AdSplashQuit()
-    {
-    }
     public IEnumerator Start()
     {
         yield return new WaitForSeconds(1);

@@ -9,10 +9,6 @@ using Boo.Lang.Runtime;
 [Serializable]
 public class Info : MonoBehaviour
 {
-	public Info()
-	{
-	}
-
 	/// <summary>
 	/// OnGUI can run several times per frame, so every label is rebuilt on each call; nothing here
 	/// is cached.

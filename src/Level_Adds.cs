@@ -11,9 +11,6 @@ public class Level_Adds : MonoBehaviour {
     /// Build index of the scene to open afterwards; set in the inspector.
     /// </summary>
     public int level_to_load;
-    public Level_Adds()
-    {
-    }
     public IEnumerator Start()
     {
         yield return new WaitForSeconds(1);

@@ -31,9 +31,6 @@ public class Menu_Start : MonoBehaviour {
     public GUIStyle Button_RESOLUTION;
     public GUIStyle Button_BACK;
     public GUIStyle Button_zombieboy;
-    public Menu_Start()
-    {
-    }
     public void Start()
     {
         StartCoroutine(SendScore());

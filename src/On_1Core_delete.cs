@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class On_1Core_delete : MonoBehaviour
 {
-	public On_1Core_delete()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		// Awake runs before Start, so the object is gone before its other scripts start on a

@@ -22,10 +22,6 @@ public class Painting_Level : MonoBehaviour
 	public	int level_12;
 	public	int level_13;
 
-	public Painting_Level()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

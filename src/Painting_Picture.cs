@@ -9,10 +9,6 @@ public class Painting_Picture : MonoBehaviour
 	public	Texture not_complite;
 	public	Texture complite;
 
-	public Painting_Picture()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// GetInt gives 0 when the key is missing, so a stage that was never saved shows as not

@@ -6,10 +6,6 @@ This script is just for demonstrating
 [System.Serializable]
 public class Zombie_tresura : MonoBehaviour
 {
-	public Zombie_tresura ()
-	{
-	}
-
 	public void Start ()
 	{
 	}
