@@ -170,11 +170,9 @@ public class GameController : UnityEngine.MonoBehaviour
 		// 3, disables both kinds of throwing input.
 		if (this.android == 1)
 		{
-			int i = 0;
-			Touch[] touches = Input.touches;
-			for (; i < touches.Length; i++)
+			foreach (Touch touch in Input.touches)
 			{
-				if (Bomb_button.HitTest(touches[i].position) && this.canShootB)
+				if (Bomb_button.HitTest(touch.position) && this.canShootB)
 				{
 					// The flag is cleared before the coroutine starts, so several touches in one
 					// frame launch only one throw.
@@ -182,11 +180,9 @@ public class GameController : UnityEngine.MonoBehaviour
 					this.StartCoroutine_Auto(this.ShootB());
 				}
 			}
-			int j = 0;
-			Touch[] touches2 = Input.touches;
-			for (; j < touches2.Length; j++)
+			foreach (Touch touch in Input.touches)
 			{
-				if (Dynamite_button.HitTest(touches2[j].position) && this.canShootM)
+				if (Dynamite_button.HitTest(touch.position) && this.canShootM)
 				{
 					this.canShootM = false;
 					this.StartCoroutine_Auto(this.ShootM());
@@ -425,9 +421,8 @@ public class GameController : UnityEngine.MonoBehaviour
 
 	public virtual void SendNewMessage()
 	{
-		GameObject[] zombi = null;
 		// If no zombies are tagged, the array is empty and nothing is sent.
-		zombi = GameObject.FindGameObjectsWithTag("zombie");
+		GameObject[] zombi = GameObject.FindGameObjectsWithTag("zombie");
 		for (int i = 0; i < zombi.Length; i++)
 		{
 			zombi[i].SendMessage("ApplyMessage", "invisible");
